@@ -357,6 +357,7 @@ public class ReelControllerScript : MonoBehaviour
             {
                 PlayerPrefs.SetInt("HighScore", GameControllerScript.bank);
                 GameControllerScript.highScore = GameControllerScript.bank;
+                gameController.GAsendHighScore();
             }
 
             PlayerPrefs.SetInt("TotalJackpots", GameControllerScript.totalJackpots);
