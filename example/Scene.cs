@@ -238,12 +238,12 @@ public class Scene
         }
     }
 
-    private static string TextOf(GameObject gameObject)
+    public static string TextOf(GameObject gameObject)
     {
         return gameObject.GetComponent<Text>().text;
     }
 
-    private static bool IsOpen(GameObject gameObject)
+    public static bool IsOpen(GameObject gameObject)
     {
         return gameObject.GetComponent<Canvas>().enabled;
     }

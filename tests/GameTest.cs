@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -104,15 +103,5 @@ public abstract class GameTest : IDisposable
     protected string Output()
     {
         return output.ToString();
-    }
-
-    protected static string TextOf(GameObject gameObject)
-    {
-        return gameObject.GetComponent<Text>().text;
-    }
-
-    protected static bool IsOpen(GameObject gameObject)
-    {
-        return gameObject.GetComponent<Canvas>().enabled;
     }
 }

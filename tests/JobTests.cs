@@ -13,10 +13,10 @@ public class JobTests : GameTest
 
         Assert.Contains("LCD: HIGH SCORE £0\nLCD: PRESS START TO BEGIN", Output());
         Assert.NotEqual(0, GameControllerScript.trail1);
-        Assert.Equal("PLAYS 20", TextOf(scene.gameController.PlaysText));
-        Assert.Equal("BANK £0", TextOf(scene.gameController.BankText));
+        Assert.Equal("PLAYS 20", Scene.TextOf(scene.gameController.PlaysText));
+        Assert.Equal("BANK £0", Scene.TextOf(scene.gameController.BankText));
         Assert.Equal(1, PlayerPrefs.GetInt("AppOpens"));
-        Assert.False(IsOpen(scene.gameController.MoreGamesCanvas));
+        Assert.False(Scene.IsOpen(scene.gameController.MoreGamesCanvas));
         Assert.Contains("analytics: session started", Output());
     }
 
@@ -29,7 +29,7 @@ public class JobTests : GameTest
 
         Assert.Equal(19, GameControllerScript.plays);
         Assert.Equal(0, GameControllerScript.trail1 + GameControllerScript.trail2 + GameControllerScript.trail3);
-        Assert.False(IsOpen(scene.gameController.InstructionsCanvas));
+        Assert.False(Scene.IsOpen(scene.gameController.InstructionsCanvas));
         Assert.Contains("analytics: Game / Stat / Game Started / 1", Output());
         Wait(100f / 60);
         Assert.Single(Regex.Matches(Output(), "sound: reelSound"));
@@ -47,7 +47,7 @@ public class JobTests : GameTest
         Wait(5);
         GameControllerScript.gameState = "IdleHold";
         Wait(1f / 60);
-        Assert.Equal("CANCEL", TextOf(scene.reelController.CollectButtonText));
+        Assert.Equal("CANCEL", Scene.TextOf(scene.reelController.CollectButtonText));
         float reel1 = scene.reelController.reel1[0].transform.position.y;
         float reel2 = scene.reelController.reel2[0].transform.position.y;
 
@@ -87,17 +87,17 @@ public class JobTests : GameTest
     public void LoWinsAStepAndStepChangesTheNumber()
     {
         LaunchOnTrails(0, 9, 0);
-        Assert.Equal("12", TextOf(scene.trailController.HiLoText));
+        Assert.Equal("12", Scene.TextOf(scene.trailController.HiLoText));
 
         Press("lo");
         Wait(1.5f);
         Assert.Equal("Trail2", GameControllerScript.gameState);
         Assert.Equal(10, GameControllerScript.trail2);
 
-        string number = TextOf(scene.trailController.HiLoText);
+        string number = Scene.TextOf(scene.trailController.HiLoText);
         Press("step");
         Wait(1f / 60);
-        Assert.NotEqual(number, TextOf(scene.trailController.HiLoText));
+        Assert.NotEqual(number, Scene.TextOf(scene.trailController.HiLoText));
         Assert.Equal(0, GameControllerScript.steps);
     }
 
@@ -124,7 +124,7 @@ public class JobTests : GameTest
 
         Assert.Contains("LCD: YOU WIN £10", Output());
         Assert.Equal(10, GameControllerScript.bank);
-        Assert.Equal("BANK £10", TextOf(scene.gameController.BankText));
+        Assert.Equal("BANK £10", Scene.TextOf(scene.gameController.BankText));
     }
 
     [Fact]
@@ -137,7 +137,7 @@ public class JobTests : GameTest
         Press("collect");
         Wait(1f / 60);
         Assert.Equal("NUDGES 6", scene.Lcd());
-        Assert.Equal("NUDGE", TextOf(scene.reelController.Hold1ButtonText));
+        Assert.Equal("NUDGE", Scene.TextOf(scene.reelController.Hold1ButtonText));
         Assert.Contains("music: NudgeMusic plays", Output());
 
         Press("hold1");
@@ -215,10 +215,10 @@ public class JobTests : GameTest
         Assert.Equal("GameOver", GameControllerScript.gameState);
         Assert.Equal(7, PlayerPrefs.GetInt("HighScore"));
         Assert.Equal(2, PlayerPrefs.GetInt("GamesPlayed"));
-        Assert.True(IsOpen(scene.gameController.GameOverCanvas));
-        Assert.Equal("You scored: £7", TextOf(scene.reelController.GameOverBankText));
-        Assert.Equal("New High Score! £7", TextOf(scene.reelController.GameOverHighScoreText));
-        Assert.True(IsOpen(scene.reelController.RateMyAppCanvas));
+        Assert.True(Scene.IsOpen(scene.gameController.GameOverCanvas));
+        Assert.Equal("You scored: £7", Scene.TextOf(scene.reelController.GameOverBankText));
+        Assert.Equal("New High Score! £7", Scene.TextOf(scene.reelController.GameOverHighScoreText));
+        Assert.True(Scene.IsOpen(scene.reelController.RateMyAppCanvas));
         Assert.Contains("ad: shown", Output());
         Assert.Contains("analytics: Game / Stat / End Bank / 7", Output());
         Assert.Contains("analytics: Game / Stat / High Score Set / 7", Output());
@@ -229,8 +229,8 @@ public class JobTests : GameTest
 
         Assert.Equal(19, GameControllerScript.plays);
         Assert.Equal(0, GameControllerScript.bank);
-        Assert.False(IsOpen(scene.gameController.GameOverCanvas));
-        Assert.False(IsOpen(scene.reelController.RateMyAppCanvas));
+        Assert.False(Scene.IsOpen(scene.gameController.GameOverCanvas));
+        Assert.False(Scene.IsOpen(scene.reelController.RateMyAppCanvas));
     }
 
     [Fact]
@@ -238,16 +238,16 @@ public class JobTests : GameTest
     {
         Launch();
         Press("credits", "instructions", "moregames");
-        Assert.True(IsOpen(scene.gameController.CreditsCanvas));
-        Assert.True(IsOpen(scene.gameController.InstructionsCanvas));
-        Assert.True(IsOpen(scene.gameController.MoreGamesCanvas));
+        Assert.True(Scene.IsOpen(scene.gameController.CreditsCanvas));
+        Assert.True(Scene.IsOpen(scene.gameController.InstructionsCanvas));
+        Assert.True(Scene.IsOpen(scene.gameController.MoreGamesCanvas));
         Press("closecredits", "closeinstructions", "closemoregames");
-        Assert.False(IsOpen(scene.gameController.CreditsCanvas));
-        Assert.False(IsOpen(scene.gameController.InstructionsCanvas));
-        Assert.False(IsOpen(scene.gameController.MoreGamesCanvas));
+        Assert.False(Scene.IsOpen(scene.gameController.CreditsCanvas));
+        Assert.False(Scene.IsOpen(scene.gameController.InstructionsCanvas));
+        Assert.False(Scene.IsOpen(scene.gameController.MoreGamesCanvas));
 
         Press("start", "credits");
-        Assert.False(IsOpen(scene.gameController.CreditsCanvas));
+        Assert.False(Scene.IsOpen(scene.gameController.CreditsCanvas));
 
         Press("rate", "developer", "thunderstorm2", "privacy");
         Assert.Contains("url: market://details?id=com.example.thunderstorm\n", Output());

@@ -24,7 +24,7 @@ public class RuleTests : GameTest
         Launch();
 
         Assert.Equal(appOpens + 1, PlayerPrefs.GetInt("AppOpens"));
-        Assert.Equal(opens, IsOpen(scene.gameController.MoreGamesCanvas));
+        Assert.Equal(opens, Scene.IsOpen(scene.gameController.MoreGamesCanvas));
     }
 
     [Fact]
@@ -39,9 +39,9 @@ public class RuleTests : GameTest
 
         Assert.Equal("GameOver", GameControllerScript.gameState);
         Assert.Equal(10, PlayerPrefs.GetInt("HighScore"));
-        Assert.Equal("Current High Score: £10", TextOf(scene.reelController.GameOverHighScoreText));
+        Assert.Equal("Current High Score: £10", Scene.TextOf(scene.reelController.GameOverHighScoreText));
         Assert.DoesNotContain("High Score Set", Output());
-        Assert.False(IsOpen(scene.reelController.RateMyAppCanvas));
+        Assert.False(Scene.IsOpen(scene.reelController.RateMyAppCanvas));
     }
 
     [Fact]
@@ -155,12 +155,12 @@ public class RuleTests : GameTest
             GameControllerScript.steps = 1;
             Press("step");
             Wait(1f / 60);
-            Assert.Equal(number.ToString(), TextOf(scene.trailController.HiLoText));
+            Assert.Equal(number.ToString(), Scene.TextOf(scene.trailController.HiLoText));
         }
 
         Press("step");
         Wait(1f / 60);
-        Assert.Equal("12", TextOf(scene.trailController.HiLoText));
+        Assert.Equal("12", Scene.TextOf(scene.trailController.HiLoText));
     }
 
     [Fact]
