@@ -202,7 +202,13 @@ public class Scene
             screen += Symbol(reelController.reel3, ReelControllerScript.reel3Array, 125 - 100 * row);
             screen += rows[row] + "\n";
         }
-        screen += "trails: feature " + GameControllerScript.trail1 + "  cash " + GameControllerScript.trail2 + "  nudge " + GameControllerScript.trail3 + "\n";
+        screen += "trails: feature " + GameControllerScript.trail1 + "  cash " + GameControllerScript.trail2 + "  nudge " + GameControllerScript.trail3 + "  exchange lamps:";
+        for (int lamp = 0; lamp < 20; lamp++)
+        {
+            GameObject exchange = lamp < 10 ? trailController.Exchange1[lamp] : trailController.Exchange2[lamp - 10];
+            screen += exchange.GetComponent<Button>().image.enabled ? " " + (lamp + 1) : string.Empty;
+        }
+        screen += "\n";
         string open = string.Empty;
         open += IsOpen(gameController.CreditsCanvas) ? " [credits]" : string.Empty;
         open += IsOpen(gameController.InstructionsCanvas) ? " [instructions]" : string.Empty;
