@@ -11,11 +11,12 @@ public class Scene
     public GameControllerScript gameController;
     public ReelControllerScript reelController;
     public TrailControllerScript trailController;
-    public SoundEffectsHelper soundEffects;
     public Dictionary<string, Action> buttons;
 
+    // The fruits 1 to 10 of the reel arrays' first column.
+    public static string[] fruits = {"", "cherry", "lemon", "orange", "plum", "strawberry", "melon", "bell", "bar", "seven", "diamond"};
+
     private MonoBehaviour[] scripts;
-    private string[] fruits = {"", "cherry", "lemon", "orange", "plum", "strawberry", "melon", "bell", "bar", "seven", "diamond"};
 
     public static Scene Build()
     {
@@ -109,7 +110,6 @@ public class Scene
         scene.gameController = game;
         scene.reelController = reel;
         scene.trailController = trail;
-        scene.soundEffects = sound;
         scene.scripts = new MonoBehaviour[] {sound, game, reel, trail};
         scene.buttons = Buttons(game, reel, trail);
         return scene;

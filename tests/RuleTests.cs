@@ -4,14 +4,12 @@ using Xunit;
 // The rules, branches and error paths that the jobs rest on.
 public class RuleTests : GameTest
 {
-    private static string[] fruits = {"cherry", "lemon", "orange", "plum", "strawberry", "melon", "bell", "bar", "seven", "diamond"};
-
-    // What each fruit pays, in the order of the cash trail's steps from 6 up.
+    // What each fruit from cherry to diamond pays, in the order of the cash trail's steps from 6 up.
     private static int[] pays = {1, 2, 5, 10, 15, 20, 30, 50, 75, 100};
 
     private static int PayOf(string fruit)
     {
-        return pays[System.Array.IndexOf(fruits, fruit)];
+        return pays[System.Array.IndexOf(Scene.fruits, fruit) - 1];
     }
 
     [Theory]
@@ -93,7 +91,7 @@ public class RuleTests : GameTest
         {
             for (int reel = 0; reel < 3; reel++)
             {
-                while (Row(1)[reel] != fruits[fruit])
+                while (Row(1)[reel] != Scene.fruits[fruit + 1])
                 {
                     GameControllerScript.gameState = "Nudges";
                     GameControllerScript.nudges = 9;
