@@ -353,7 +353,8 @@ public class ReelControllerScript : MonoBehaviour
     {
         if (GameControllerScript.gameState == "GoToGameOver")
         {
-            if (GameControllerScript.bank > PlayerPrefs.GetInt("HighScore"))
+            bool newHighScore = GameControllerScript.bank > PlayerPrefs.GetInt("HighScore");
+            if (newHighScore)
             {
                 PlayerPrefs.SetInt("HighScore", GameControllerScript.bank);
                 GameControllerScript.highScore = GameControllerScript.bank;
@@ -380,7 +381,7 @@ public class ReelControllerScript : MonoBehaviour
 
             gameOverHighScoreText.text = "Current High Score: £" + GameControllerScript.highScore;
 
-            if (GameControllerScript.bank == GameControllerScript.highScore)
+            if (newHighScore)
             {
                 gameOverHighScoreText.text = "New High Score! £" + GameControllerScript.highScore;
             }

@@ -1122,6 +1122,8 @@ public class TrailControllerScript : MonoBehaviour {
 				GameControllerScript.totalJackpots++;
 				gameController.GAsendJackpot ();
 				SoundEffectsHelper.Instance.JackpotSound ();
+			} else if (GameControllerScript.trail2 < 6) {
+				TrailToIdle ();
 			} else {
 				if (GameControllerScript.trail2 == 6) {
 					reelController.addToBank = 1;
@@ -1163,6 +1165,9 @@ public class TrailControllerScript : MonoBehaviour {
 			}
 		}
 
+		if (GameControllerScript.gameState == "Trail3" && GameControllerScript.trail3 < 6) {
+			TrailToIdle ();
+		}
 		if (GameControllerScript.gameState == "Trail3") {
 			//nudges
 			GameControllerScript.gameState = "Nudges";
@@ -1302,6 +1307,7 @@ public class TrailControllerScript : MonoBehaviour {
 				if (GameControllerScript.trailPosition == 3) {
 					GameControllerScript.trail3++;
 					GameControllerScript.gameState = "Trail3";
+					reelController.SetBestNudgeWinText ();
 				}
 			} else {
 				SoundEffectsHelper.Instance.LoseSound ();
@@ -1535,7 +1541,7 @@ public class TrailControllerScript : MonoBehaviour {
 	}
 
 	public void CheckTrailLights() {
-		if (GameControllerScript.gameState != "Trail1" || GameControllerScript.gameState != "Trail2" || GameControllerScript.gameState != "Trail3" || GameControllerScript.gameState != "Big Shot" || GameControllerScript.gameState != "SkillShot" || GameControllerScript.gameState != "JackpotAnim" || GameControllerScript.gameState == "StartScreen" || GameControllerScript.gameState == "GameOver") {
+		if (GameControllerScript.gameState != "Trail1" && GameControllerScript.gameState != "Trail2" && GameControllerScript.gameState != "Trail3" && GameControllerScript.gameState != "Big Shot" && GameControllerScript.gameState != "SkillShot" && GameControllerScript.gameState != "JackpotAnim" || GameControllerScript.gameState == "StartScreen" || GameControllerScript.gameState == "GameOver") {
 
 			if (GameControllerScript.trail1 >= 1) {
 				trail1_1.color = blueLight;
@@ -2089,7 +2095,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 6) {
+			if (GameControllerScript.trail1 == 6 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2101,7 +2107,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 6) {
+			if (GameControllerScript.trail2 == 6 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2118,7 +2124,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 7) {
+			if (GameControllerScript.trail1 == 7 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2130,7 +2136,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 7) {
+			if (GameControllerScript.trail2 == 7 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2147,7 +2153,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 8) {
+			if (GameControllerScript.trail1 == 8 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2159,7 +2165,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 8) {
+			if (GameControllerScript.trail2 == 8 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2176,7 +2182,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 9) {
+			if (GameControllerScript.trail1 == 9 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2188,7 +2194,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 9) {
+			if (GameControllerScript.trail2 == 9 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2205,7 +2211,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 10) {
+			if (GameControllerScript.trail1 == 10 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2217,7 +2223,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 10) {
+			if (GameControllerScript.trail2 == 10 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2234,7 +2240,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 11) {
+			if (GameControllerScript.trail1 == 11 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2246,7 +2252,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 11) {
+			if (GameControllerScript.trail2 == 11 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2263,7 +2269,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 12) {
+			if (GameControllerScript.trail1 == 12 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2275,7 +2281,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 12) {
+			if (GameControllerScript.trail2 == 12 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2292,7 +2298,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 13) {
+			if (GameControllerScript.trail1 == 13 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2304,7 +2310,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 13) {
+			if (GameControllerScript.trail2 == 13 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2321,7 +2327,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 14) {
+			if (GameControllerScript.trail1 == 14 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2333,7 +2339,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 14) {
+			if (GameControllerScript.trail2 == 14 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2350,7 +2356,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail1") {
 			int normalizeNumber = GameControllerScript.trail1;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail1 == 15) {
+			if (GameControllerScript.trail1 == 15 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail1;
@@ -2362,7 +2368,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange1 [normalizeNumber] && GameControllerScript.trail2 == 15) {
+			if (GameControllerScript.trail2 == 15 && canExchange1 [normalizeNumber]) {
 				exchange1 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 1;
 				GameControllerScript.trail1 = GameControllerScript.trail2;
@@ -2379,7 +2385,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 6) {
+			if (GameControllerScript.trail2 == 6 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2392,7 +2398,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 6) {
+			if (GameControllerScript.trail3 == 6 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
@@ -2409,7 +2415,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 7) {
+			if (GameControllerScript.trail2 == 7 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2422,7 +2428,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 7) {
+			if (GameControllerScript.trail3 == 7 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
@@ -2439,7 +2445,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 8) {
+			if (GameControllerScript.trail2 == 8 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2452,7 +2458,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 8) {
+			if (GameControllerScript.trail3 == 8 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
@@ -2469,7 +2475,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 9) {
+			if (GameControllerScript.trail2 == 9 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2482,7 +2488,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 9) {
+			if (GameControllerScript.trail3 == 9 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
@@ -2499,7 +2505,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 10) {
+			if (GameControllerScript.trail2 == 10 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2512,7 +2518,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 10) {
+			if (GameControllerScript.trail3 == 10 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
@@ -2529,7 +2535,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 11) {
+			if (GameControllerScript.trail2 == 11 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2542,7 +2548,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 11) {
+			if (GameControllerScript.trail3 == 11 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
@@ -2559,7 +2565,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 12) {
+			if (GameControllerScript.trail2 == 12 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2572,7 +2578,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 12) {
+			if (GameControllerScript.trail3 == 12 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
@@ -2589,7 +2595,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 13) {
+			if (GameControllerScript.trail2 == 13 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2602,7 +2608,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 13) {
+			if (GameControllerScript.trail3 == 13 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
@@ -2619,7 +2625,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 14) {
+			if (GameControllerScript.trail2 == 14 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2632,7 +2638,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 14) {
+			if (GameControllerScript.trail3 == 14 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
@@ -2649,7 +2655,7 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail2") {
 			int normalizeNumber = GameControllerScript.trail2;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail2 == 15) {
+			if (GameControllerScript.trail2 == 15 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 3;
 				GameControllerScript.trail3 = GameControllerScript.trail2;
@@ -2662,7 +2668,7 @@ public class TrailControllerScript : MonoBehaviour {
 		} else if (GameControllerScript.gameState == "Trail3") {
 			int normalizeNumber = GameControllerScript.trail3;
 			normalizeNumber = normalizeNumber - 6; //spinawin =0, hiddencash =1, cashflash =2, stoppafruit =3, superhold =4 etc.
-			if (canExchange2 [normalizeNumber] && GameControllerScript.trail3 == 15) {
+			if (GameControllerScript.trail3 == 15 && canExchange2 [normalizeNumber]) {
 				exchange2 [normalizeNumber].image.enabled = false;
 				GameControllerScript.trailPosition = 2;
 				GameControllerScript.trail2 = GameControllerScript.trail3;
