@@ -1245,9 +1245,7 @@ public class ReelControllerScript : MonoBehaviour
                 if (GameControllerScript.nudges <= 0)
                 {
                     GameControllerScript.gameState = "Idle";
-                    GameObject mid = GameObject.Find("NudgeMusic");
-                    AudioSource midi = mid.GetComponent<AudioSource>();
-                    midi.Stop();
+                    GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
                 }
                 else
                 {
@@ -1271,9 +1269,7 @@ public class ReelControllerScript : MonoBehaviour
                 if (GameControllerScript.nudges <= 0)
                 {
                     GameControllerScript.gameState = "Idle";
-                    GameObject mid = GameObject.Find("NudgeMusic");
-                    AudioSource midi = mid.GetComponent<AudioSource>();
-                    midi.Stop();
+                    GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
                 }
                 else
                 {
@@ -1296,9 +1292,7 @@ public class ReelControllerScript : MonoBehaviour
                 if (GameControllerScript.nudges <= 0)
                 {
                     GameControllerScript.gameState = "Idle";
-                    GameObject mid = GameObject.Find("NudgeMusic");
-                    AudioSource midi = mid.GetComponent<AudioSource>();
-                    midi.Stop();
+                    GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
                 }
                 else
                 {
@@ -1789,9 +1783,7 @@ public class ReelControllerScript : MonoBehaviour
             bonus2 = false;
             bonus3 = false;
 
-            GameObject mid = GameObject.Find("FeatureMusic");
-            AudioSource midi = mid.GetComponent<AudioSource>();
-            midi.Play();
+            GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             
         }
 
@@ -1850,9 +1842,7 @@ public class ReelControllerScript : MonoBehaviour
             bonus3 = false;
             
 
-            GameObject mid = GameObject.Find("FeatureMusic");
-            AudioSource midi = mid.GetComponent<AudioSource>();
-            midi.Play();
+            GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             
         }
 
@@ -1911,9 +1901,7 @@ public class ReelControllerScript : MonoBehaviour
             bonus2 = false;
             bonus3 = false;
 
-            GameObject mid = GameObject.Find("FeatureMusic");
-            AudioSource midi = mid.GetComponent<AudioSource>();
-            midi.Play();
+            GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             
         }
 
@@ -1950,13 +1938,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
             //Pay 2
             if (reel1Array[tempReel1Pos, 0] == 2)
@@ -1971,13 +1955,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
 
             //Pay 3
@@ -1993,13 +1973,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
 
             //Pay 4
@@ -2015,13 +1991,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
             //Pay 5
             if (reel1Array[tempReel1Pos, 0] == 5)
@@ -2036,13 +2008,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
             //Pay 6
             if (reel1Array[tempReel1Pos, 0] == 6)
@@ -2057,13 +2025,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
             //Pay 7
             if (reel1Array[tempReel1Pos, 0] == 7)
@@ -2078,13 +2042,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
             //Pay 8
             if (reel1Array[tempReel1Pos, 0] == 8)
@@ -2099,13 +2059,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
             //Pay 9
             if (reel1Array[tempReel1Pos, 0] == 9)
@@ -2120,13 +2076,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
             //Pay 10
             if (reel1Array[tempReel1Pos, 0] == 10)
@@ -2141,13 +2093,9 @@ public class ReelControllerScript : MonoBehaviour
                 bonus2 = false;
                 bonus3 = false;
 
-                GameObject id = GameObject.Find("NudgeMusic");
-                AudioSource idi = id.GetComponent<AudioSource>();
-                idi.Stop();
+                GameObject.Find("NudgeMusic").GetComponent<AudioSource>().Stop();
 
-                GameObject mid = GameObject.Find("FeatureMusic");
-                AudioSource midi = mid.GetComponent<AudioSource>();
-                midi.Play();
+                GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
             }
         }
 
@@ -2230,9 +2178,7 @@ public class ReelControllerScript : MonoBehaviour
             bonus2 = false;
             bonus3 = false;
 
-            GameObject mid = GameObject.Find("FeatureMusic");
-            AudioSource midi = mid.GetComponent<AudioSource>();
-            midi.Play();
+            GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
         }
         else if (GameControllerScript.trail2 > 5)
         {
@@ -2245,9 +2191,7 @@ public class ReelControllerScript : MonoBehaviour
             bonus2 = false;
             bonus3 = false;
 
-            GameObject mid = GameObject.Find("FeatureMusic");
-            AudioSource midi = mid.GetComponent<AudioSource>();
-            midi.Play();
+            GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
         }
         else if (GameControllerScript.trail3 > 5)
         {
@@ -2260,9 +2204,7 @@ public class ReelControllerScript : MonoBehaviour
             bonus2 = false;
             bonus3 = false;
 
-            GameObject mid = GameObject.Find("FeatureMusic");
-            AudioSource midi = mid.GetComponent<AudioSource>();
-            midi.Play();
+            GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Play();
         }
 
 
@@ -2278,9 +2220,7 @@ public class ReelControllerScript : MonoBehaviour
 
     public void GoToIdle()
     {
-        GameObject mid = GameObject.Find("FeatureMusic");
-        AudioSource midi = mid.GetComponent<AudioSource>();
-        midi.Stop();
+        GameObject.Find("FeatureMusic").GetComponent<AudioSource>().Stop();
 
         hold1Button.image.color = redDark;
         hold2Button.image.color = redDark;

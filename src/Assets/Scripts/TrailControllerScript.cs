@@ -647,9 +647,7 @@ public class TrailControllerScript : MonoBehaviour {
 				ClearAllTrails ();
 			}
 			if (GameControllerScript.trail2 == 16) {
-				GameObject music = GameObject.Find ("FeatureMusic");
-				AudioSource music2 = music.GetComponent <AudioSource> ();
-				music2.Stop ();
+				GameObject.Find ("FeatureMusic").GetComponent <AudioSource> ().Stop ();
 				GameControllerScript.gameState = "JackpotAnim";
 				GameControllerScript.totalJackpots++;
 				gameController.GAsendJackpot ();
@@ -657,9 +655,7 @@ public class TrailControllerScript : MonoBehaviour {
 				GameControllerScript.jackpotRepeat = true;
 			}
 			if (GameControllerScript.trail3 == 16) {
-				GameObject music = GameObject.Find ("FeatureMusic");
-				AudioSource music2 = music.GetComponent <AudioSource> ();
-				music2.Stop ();
+				GameObject.Find ("FeatureMusic").GetComponent <AudioSource> ().Stop ();
 				GameControllerScript.gameState = "JackpotAnim";
 				GameControllerScript.totalJackpots++;
 				gameController.GAsendJackpot ();
@@ -1115,9 +1111,7 @@ public class TrailControllerScript : MonoBehaviour {
 
 		if (GameControllerScript.gameState == "Trail2") {
 			if (GameControllerScript.trail2 == 15) {
-				GameObject music = GameObject.Find ("FeatureMusic");
-				AudioSource music2 = music.GetComponent <AudioSource> ();
-				music2.Stop ();
+				GameObject.Find ("FeatureMusic").GetComponent <AudioSource> ().Stop ();
 				GameControllerScript.gameState = "JackpotAnim";
 				GameControllerScript.totalJackpots++;
 				gameController.GAsendJackpot ();
@@ -1171,12 +1165,8 @@ public class TrailControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "Trail3") {
 			//nudges
 			GameControllerScript.gameState = "Nudges";
-			GameObject music = GameObject.Find ("FeatureMusic");
-			AudioSource music2 = music.GetComponent <AudioSource> ();
-			music2.Stop ();
-			GameObject nudgeMusic = GameObject.Find ("NudgeMusic");
-			AudioSource nudgeMusic2 = nudgeMusic.GetComponent <AudioSource> ();
-			nudgeMusic2.Play ();
+			GameObject.Find ("FeatureMusic").GetComponent <AudioSource> ().Stop ();
+			GameObject.Find ("NudgeMusic").GetComponent <AudioSource> ().Play ();
 			ClearAllTrails ();
 		}
 		if (GameControllerScript.gameState == "Shockwave") {
@@ -2914,9 +2904,7 @@ public class TrailControllerScript : MonoBehaviour {
 		reelController.hold2 = false;
 		reelController.hold3 = false;
 
-		GameObject music = GameObject.Find ("FeatureMusic");
-		AudioSource music2 = music.GetComponent <AudioSource> ();
-		music2.Stop ();
+		GameObject.Find ("FeatureMusic").GetComponent <AudioSource> ().Stop ();
 
 		//clear bank trail exchanges
 		for (int i = 0; i < 10; i++) {
