@@ -1409,12 +1409,10 @@ public class ReelControllerScript : MonoBehaviour
 
 
 
-        var fire2 = Input.GetButtonDown("Fire2");
-        if (fire2)
+        if (Input.GetButtonDown("Fire2"))
         {
         }
-        var fire3 = Input.GetButtonDown("Fire3");
-        if (fire3)
+        if (Input.GetButtonDown("Fire3"))
         {
         }
     }
@@ -1627,14 +1625,11 @@ public class ReelControllerScript : MonoBehaviour
             startButton.image.color = redDark;
 
             
-            var tempSpin1 = Random.Range(40, 50)*2;
-            spinLength1 = tempSpin1;
+            spinLength1 = Random.Range(40, 50)*2;
 
-            var tempSpin2 = Random.Range(60, 70)*2;
-            spinLength2 = tempSpin2;
+            spinLength2 = Random.Range(60, 70)*2;
 
-			var tempSpin3 = Random.Range(80, 90) * 2;
-			spinLength3 = tempSpin3;
+			spinLength3 = Random.Range(80, 90) * 2;
             currentSpin1 = 0;
             currentSpin2 = 0;
             currentSpin3 = 0;
@@ -2231,8 +2226,7 @@ public class ReelControllerScript : MonoBehaviour
 
         if (holding == 0)
         {
-            int random = Random.Range(1, 100);
-            if (random > 50)
+            if (Random.Range(1, 100) > 50)
             {
                 GameControllerScript.gameState = "IdleHold";
             }
@@ -2296,18 +2290,15 @@ public class ReelControllerScript : MonoBehaviour
             {
                 if (bonusReel == 1)
                 {
-                    int random = Random.Range(1, 4);
-                    addToTrail1 += random;
+                    addToTrail1 += Random.Range(1, 4);
                 }
                 if (bonusReel == 2)
                 {
-                    int random = Random.Range(1, 4);
-                    addToTrail2 += random;
+                    addToTrail2 += Random.Range(1, 4);
                 }
                 if (bonusReel == 3)
                 {
-                    int random = Random.Range(1, 4);
-                    addToTrail3 += random;
+                    addToTrail3 += Random.Range(1, 4);
                 }
                 GameControllerScript.gameState = "AddingToTrail";
             }
@@ -2315,18 +2306,15 @@ public class ReelControllerScript : MonoBehaviour
             {
                 if (bonusReel == 1)
                 {
-                    int random = Random.Range(3, 6);
-                    addToTrail1 += random;
+                    addToTrail1 += Random.Range(3, 6);
                 }
                 if (bonusReel == 2)
                 {
-                    int random = Random.Range(3, 6);
-                    addToTrail2 += random;
+                    addToTrail2 += Random.Range(3, 6);
                 }
                 if (bonusReel == 3)
                 {
-                    int random = Random.Range(3, 6);
-                    addToTrail3 += random;
+                    addToTrail3 += Random.Range(3, 6);
                 }
                 GameControllerScript.gameState = "AddingToTrail";
             }
@@ -2538,14 +2526,11 @@ public class ReelControllerScript : MonoBehaviour
         startButton.image.color = redDark;
 
 
-        var tempSpin1 = 100;
-        spinLength1 = tempSpin1;
+        spinLength1 = 100;
 
-        var tempSpin2 = 100;
-        spinLength2 = tempSpin2;
+        spinLength2 = 100;
 
-        var tempSpin3 = 100;
-        spinLength3 = tempSpin3;
+        spinLength3 = 100;
         currentSpin1 = 0;
         currentSpin2 = 0;
         currentSpin3 = 0;
@@ -2598,14 +2583,11 @@ public class ReelControllerScript : MonoBehaviour
         startButton.image.color = redDark;
 
 
-        var tempSpin1 = 100;
-        spinLength1 = tempSpin1;
+        spinLength1 = 100;
 
-        var tempSpin2 = 100;
-        spinLength2 = tempSpin2;
+        spinLength2 = 100;
 
-        var tempSpin3 = 100;
-        spinLength3 = tempSpin3;
+        spinLength3 = 100;
         currentSpin1 = 0;
         currentSpin2 = 0;
         currentSpin3 = 0;
@@ -2859,14 +2841,11 @@ public class ReelControllerScript : MonoBehaviour
         startButton.image.color = redDark;
 
 
-        var tempSpin1 = 100;
-        spinLength1 = tempSpin1;
+        spinLength1 = 100;
 
-        var tempSpin2 = 100;
-        spinLength2 = tempSpin2;
+        spinLength2 = 100;
 
-        var tempSpin3 = 100;
-        spinLength3 = tempSpin3;
+        spinLength3 = 100;
         currentSpin1 = 0;
         currentSpin2 = 0;
         currentSpin3 = 0;
@@ -3034,9 +3013,8 @@ public class ReelControllerScript : MonoBehaviour
         
         if (GameControllerScript.gameState == "CashFlash")
         {
-            int total = cashFlash1 + cashFlash2 + cashFlash3;
             SoundEffectsHelper.Instance.WinCashSound();
-            addToBank = total;
+            addToBank = cashFlash1 + cashFlash2 + cashFlash3;
             GameControllerScript.gameState = "AddToBank";
         }
     }

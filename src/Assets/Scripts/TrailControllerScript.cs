@@ -664,12 +664,10 @@ public class TrailControllerScript : MonoBehaviour {
 			}
 		}
 
-		bool keyD = Input.GetButtonDown ("Fire2");
-		if (keyD) {
+		if (Input.GetButtonDown ("Fire2")) {
 		}
 
-		bool keyL = Input.GetButtonDown ("Fire3");
-		if (keyL) {
+		if (Input.GetButtonDown ("Fire3")) {
 		}
 
 
