@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// One short test for each job in JOBS.md, played as the example plays them.
+// One short test for each thing the game offers a player, played as the example plays them.
 public class JobTests : GameTest
 {
     [Fact]
